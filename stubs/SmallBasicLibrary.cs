@@ -7,8 +7,9 @@ using System.Globalization;
 namespace Microsoft.SmallBasic.Library
 {
 	/// <summary>
-	/// A Small Basic value: a number or text.
+	/// A Small Basic value: a number or text. Its == gives a Primitive, so it has no Equals of its own.
 	/// </summary>
+#pragma warning disable CS0660, CS0661
 	public struct Primitive
 	{
 		readonly string text;
@@ -155,9 +156,11 @@ namespace Microsoft.SmallBasic.Library
 	{
 		/// <summary>
 		/// Ends the program at once: nothing after this call runs.
+		/// The terminal gets its own colours back, as a Small Basic window would close.
 		/// </summary>
 		public static void End()
 		{
+			Console.ResetColor();
 			Environment.Exit(0);
 		}
 	}
