@@ -49,6 +49,7 @@ public class PriceCalculatorTests
 	[Theory]
 	[InlineData("10\n")]
 	[InlineData("1\n\n")]
+	[InlineData("4\n100\n\n")]
 	public void EntryErrorEndsInRepeatPrompt(string input)
 	{
 		string output = Run(input);

@@ -90,7 +90,7 @@ sealed class _SmallBasicProgram
 			}
 			TextWindow.Write("Enter Margin: ");
 			margin = TextWindow.ReadNumber();
-			if (Primitive.ConvertToBoolean(price == 0)) {
+			if (Primitive.ConvertToBoolean(margin == 0)) {
 				entry_error();
 			}
 			profit = 0;
@@ -109,7 +109,7 @@ sealed class _SmallBasicProgram
 			}
 			TextWindow.Write("Enter Profit: ");
 			profit = TextWindow.ReadNumber();
-			if (Primitive.ConvertToBoolean(price == 0)) {
+			if (Primitive.ConvertToBoolean(profit == 0)) {
 				entry_error();
 			}
 			margin = 0;
@@ -127,10 +127,10 @@ sealed class _SmallBasicProgram
 				entry_error();
 			}
 			TextWindow.Write("Enter Markup: ");
-			if (Primitive.ConvertToBoolean(price == 0)) {
+			markup = TextWindow.ReadNumber();
+			if (Primitive.ConvertToBoolean(markup == 0)) {
 				entry_error();
 			}
-			markup = TextWindow.ReadNumber();
 			profit = 0;
 			margin = 0;
 			cost = 0;
@@ -147,7 +147,7 @@ sealed class _SmallBasicProgram
 			}
 			TextWindow.Write("Enter Cost: ");
 			cost = TextWindow.ReadNumber();
-			if (Primitive.ConvertToBoolean(price == 0)) {
+			if (Primitive.ConvertToBoolean(cost == 0)) {
 				entry_error();
 			}
 			profit = 0;
