@@ -1,4 +1,3 @@
-using System;
 using Microsoft.SmallBasic.Library;
 using Microsoft.SmallBasic.Library.Internal;
 
